@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class ContinueButton : MonoBehaviour
+{
+    private Button _theButton;
+    private Text _buttonText;
+
+    public UnityEvent OnButtonPress;
+
+    public void Awake()
+    {
+        _theButton = GetComponent<Button>();
+        _buttonText = GetComponentInChildren<Text>();
+
+        _buttonText.text = Strings.Buttons.ContinueButton;
+
+        _theButton.onClick.AddListener(OnButtonPress.Invoke);
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DestroyObjectEvent : MonoBehaviour
+{
+    public GameObject ObjectToDestroy;
+
+    public void KillItWithFire()
+    {
+        if(ObjectToDestroy != null)
+        {
+            Destroy(ObjectToDestroy);
+        }
+    }
+}

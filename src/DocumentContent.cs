@@ -1,0 +1,6 @@
+public struct DocumentContent
+{
+    public string LongTitle;
+    public string ShortTitle;
+    public string MainContent;
+}

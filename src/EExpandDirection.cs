@@ -1,0 +1,7 @@
+public enum EExpandDirection
+{
+    UpLeft,
+    UpRight,
+    DownLeft,
+    DownRight,
+}

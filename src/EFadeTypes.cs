@@ -1,0 +1,7 @@
+public enum EFadeTypes
+{
+    In,
+    Out,
+    InThenOut,
+    OutThenIn,
+}

@@ -1,0 +1,11 @@
+public enum EInteractionCombo
+{
+    ComboA,
+    ComboB,
+    ComboC,
+    ComboD,
+    ComboE,
+    ComboF,
+    ComboG,
+    ComboH,
+}

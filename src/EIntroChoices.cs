@@ -1,0 +1,6 @@
+public enum EIntroChoices
+{
+    Island,
+    Deliverables,
+    GoalSetting
+}

@@ -1,0 +1,9 @@
+using System;
+using Object = UnityEngine.Object;
+
+public enum ELanguages
+{
+    enGB,
+    enLOL,
+    test,
+}

@@ -1,0 +1,14 @@
+public enum ELocationIds
+{
+    None,
+    LocationA,
+    LocationB,
+    LocationC,
+    LocationD,
+    LocationE,
+    LocationF,
+    LocationG,
+    LocationH,
+    LocationI,
+    LocationJ
+}

@@ -1,0 +1,6 @@
+public enum EOfficeLocations
+{
+    LocationA,
+    LocationB,
+    LocationC,
+}

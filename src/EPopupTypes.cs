@@ -1,0 +1,5 @@
+public enum EPopupTypes
+{
+    Confirmation,
+    Scoring,
+}

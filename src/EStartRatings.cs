@@ -1,0 +1,10 @@
+using UnityEngine;
+
+    public enum EStartRatings
+    {
+        OneStar,
+        TwoStar,
+        ThreeStar,
+        FourStar,
+        FiveStar,
+    }

@@ -1,0 +1,8 @@
+public enum EWaveFunction
+{
+    Sinerp,
+    Cosinerp,
+    Exponetial,
+    Smoothstep,
+    Smootherstep,
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public interface IPopup
+{
+    GameObject PopupObject { get; }
+    EPopupTypes PopupType { get; set; }
+
+    void ShowPopup();
+
+    void HidePopup();
+}

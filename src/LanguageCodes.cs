@@ -1,0 +1,5 @@
+public struct LanguageCodes
+{
+    public string CultureName;
+    public string ISOcode;
+}

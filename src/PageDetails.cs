@@ -1,0 +1,5 @@
+public struct PageDetails
+{
+    public string Title;
+    public string Body;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using PixelCrushers.DialogueSystem;
+using PixelCrushers.DialogueSystem.UnityGUI;
+
+
+namespace PixelCrushers.DialogueSystem
+{
+    /// <summary>
+    /// Selected usable delegate for OnSelectedUsableObject.
+    /// </summary>
+    public delegate void SelectedUsableObjectDelegate(Usable usable);
+}
