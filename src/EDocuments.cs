@@ -6,4 +6,5 @@ public enum EDocuments
     CaseStudy2,
     CaseStudy3,
     CulturalBackground,
+    CriticalThinkingGoalOption,
 }

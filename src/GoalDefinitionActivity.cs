@@ -51,7 +51,7 @@ public class GoalDefinitionActivity : MonoBehaviour
             availableDefinitionStrings.Add(definition.Key, definitionStrings[definition.Key]);
         }
         
-        availableDefinitionStrings.Shuffle();
+        availableDefinitionStrings = availableDefinitionStrings.Shuffle();
 
         for (int i = 0; i < availableDefinitionStrings.Count; i++)
         {
@@ -85,7 +85,7 @@ public class GoalDefinitionActivity : MonoBehaviour
 
     public void RemoveFromSlot()
     {
-        
+        SelectedPhrase.ContainingSlot.PhraseInSlot = null;
     }
     
     public void AssignToBase()
@@ -119,6 +119,7 @@ public class GoalDefinitionActivity : MonoBehaviour
 
     public void FinishGoalSelection()
     {
-
+        _data.ChosenDefinitions = PhraseSlots.Where(slot => slot.PhraseInSlot)
+            .Select(slot => slot.PhraseInSlot.GoalId).ToList();
     }
 }

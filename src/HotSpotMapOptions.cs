@@ -17,13 +17,13 @@ public class HotSpotMapOptions
             case EWaveFunction.Sinerp:
                 return TimeWaveFunctions.Sinerp(currentTime, lerpTime);
             case EWaveFunction.Cosinerp:
-                return TimeWaveFunctions.Sinerp(currentTime, lerpTime);
+                return TimeWaveFunctions.Cosinerp(currentTime, lerpTime);
             case EWaveFunction.Exponetial:
-                return TimeWaveFunctions.Sinerp(currentTime, lerpTime);
+                return TimeWaveFunctions.Exponential(currentTime, lerpTime);
             case EWaveFunction.Smoothstep:
-                return TimeWaveFunctions.Sinerp(currentTime, lerpTime);
+                return TimeWaveFunctions.Smoothstep(currentTime, lerpTime);
             case EWaveFunction.Smootherstep:
-                return TimeWaveFunctions.Sinerp(currentTime, lerpTime);
+                return TimeWaveFunctions.Smootherstep(currentTime, lerpTime);
             default:
                 return 0.0f;
         }

@@ -28,12 +28,12 @@ public class SimplePDF : MonoBehaviour
     public void Awake()
     {
         _counter = 1;
-        _desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-        _fileDirectory = string.Format("{0}\\{1}\\", _desktopPath, FolderName);
+        _desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.Create);
+        _fileDirectory = Path.Combine(_desktopPath, FolderName);
 
         CheckDirectory();
 
-        FullFilePath = string.Format("{0}\\{1}\\{2}{3}", _desktopPath, FolderName, FileName, FileExtension);
+        FullFilePath = Path.Combine(_fileDirectory, FileName + FileExtension);
     }
 
     // Generate a neat little PDF!
@@ -88,14 +88,14 @@ public class SimplePDF : MonoBehaviour
         if (File.Exists(FullFilePath))
         {
             _counter++;
-            FullFilePath = string.Format("{0}\\{1}\\{2}{3}{4}", _desktopPath, FolderName, FileName, _counter, FileExtension);
+            FullFilePath = Path.Combine(_fileDirectory, FileName + _counter + FileExtension);
             CreateFile(myDoc);
         }
         else
         {
             gameObject.SetActive(false);
             myDoc.createPDF(FullFilePath);
-            Process.Start(FullFilePath);
+            Process.Start(new ProcessStartInfo(FullFilePath) { UseShellExecute = true });
         }
     }
 

@@ -30,6 +30,14 @@ namespace ISeeYouModule2
 
         public void DefineSelectedGoalsScore()
         {
+            var goalValues = GetComponent<Strings.GoalDefinitionStrings>().GoalStringValues;
+
+            foreach (var goal in _data.ChosenDefinitions)
+            {
+                _baseScore += goalValues[goal];
+            }
+
+            Debug.Log(string.Format("Module 2 score - {0}", _baseScore));
         }
     }
 }
