@@ -310,6 +310,7 @@ public static class Levels
         var canvas = Canvas();
         var activityObject = Make("GoalActivity", canvas);
         var container = Make<RadialLayout>("Phrases", activityObject);
+        container.MinAngle = 360 / 11;
         Add<RadialLayoutRotation>(container).RadialLayout = container;
         container.GetComponent<RadialLayoutRotation>().RotationMultiplier = 10;
         var activity = activityObject.AddComponent<GoalDefinitionActivity>();
@@ -351,7 +352,7 @@ public static class Levels
         var prefabs = Make("Prefabs", canvas);
         prefabs.SetActive(false);
         var crate = Make<ConveyorItem>("Crate", prefabs);
-        Label("CrateLabel", crate.gameObject, "Crate");
+        Add<Text>(crate).text = "Crate";
         var lowerSlot = Make<ConveyorSlot>("LowerSlot", conveyors);
         var upper = Belt<UpperConveyorBelt>("Upper", conveyors, crate.gameObject, 200);
         upper.LowerConveyorSlot = (RectTransform)lowerSlot.transform;
