@@ -37,7 +37,7 @@ public static class Levels
         Make<EventSystem>("EventSystem", master);
         var fader = Make<ScreenFader>("ScreenFader", master);
         fader.FadeTime = 1;
-        fader.FadeDelayTime = 0.5f;
+        fader.FadeDelayTime = 1.5f;
         fader.FadeImage = Make<Image>("FadeImage", fader.gameObject);
         fader.FadeImage.gameObject.SetActive(false);
         var cheats = Make<GameCheats>("GameCheats", master);
