@@ -262,7 +262,7 @@ public static class Levels
         var pdf = Add<SimplePDF>(certificate);
         pdf.ScorePopup = popup;
         pdf.Width = 400;
-        pdf.yPos = 380;
+        pdf.yPos = 340;
         certificate.onClick.AddListener(pdf.GeneratePDF);
         Button("Score", canvas, Make<ISeeYouModule1.ScoreManager>("ScoreManager", canvas).DisplayPopup);
 
