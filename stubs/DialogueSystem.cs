@@ -18,14 +18,12 @@ namespace PixelCrushers.DialogueSystem
     public class LuaWatchItem
     {
         public string luaExpression;
-        public LuaWatchFrequency frequency;
         private readonly LuaChangedDelegate _luaChangedHandler;
         private string _currentValue;
 
-        public LuaWatchItem(string luaExpression, LuaWatchFrequency frequency, LuaChangedDelegate luaChangedHandler)
+        internal LuaWatchItem(string luaExpression, LuaChangedDelegate luaChangedHandler)
         {
             this.luaExpression = luaExpression;
-            this.frequency = frequency;
             _luaChangedHandler = luaChangedHandler;
             _currentValue = Lua.Evaluate(luaExpression).AsString;
         }
@@ -45,13 +43,16 @@ namespace PixelCrushers.DialogueSystem
     {
         private static readonly List<LuaWatchItem> Observers = new List<LuaWatchItem>();
 
+        /// <summary>
+        /// The observer is checked every frame and after each Lua.Run, whatever the frequency.
+        /// </summary>
         public static void AddLuaObserver(string luaExpression, LuaWatchFrequency frequency, LuaChangedDelegate luaChangedHandler)
         {
             if (Observers.Count == 0)
             {
                 Application.onBeforeRender += CheckObservers;
             }
-            Observers.Add(new LuaWatchItem(luaExpression, frequency, luaChangedHandler));
+            Observers.Add(new LuaWatchItem(luaExpression, luaChangedHandler));
         }
 
         internal static void CheckObservers()

@@ -229,11 +229,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public T[] GetComponents<T>()
-        {
-            return gameObject.GetComponents<T>();
-        }
-
         public T GetComponentInChildren<T>()
         {
             return gameObject.GetComponentInChildren<T>();
@@ -329,11 +324,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return _parent == null ? this : _parent.root; }
-        }
-
-        public int childCount
-        {
-            get { return _children.Count; }
         }
 
         public Transform GetChild(int index)
