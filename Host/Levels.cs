@@ -181,8 +181,9 @@ public static class Levels
             var more = Button(location + "More", peekContent.gameObject);
             var locationEvent = Add<LocationEvent>(more);
             locationEvent.LocationId = location;
-            Add<MoreButton>(more).OnButtonPress.AddListener(hotSpot.HotSpotClicked);
-            more.GetComponent<MoreButton>().OnButtonPress.AddListener(locationEvent.MarkAsVisited);
+            var moreButton = Add<MoreButton>(more);
+            moreButton.OnButtonPress.AddListener(hotSpot.HotSpotClicked);
+            moreButton.OnButtonPress.AddListener(locationEvent.MarkAsVisited);
             var select = Button(location + "Select", peekContent.gameObject);
             var chosenEvent = Add<LocationChosenEvent>(select);
             chosenEvent.LocationId = location;
@@ -311,8 +312,9 @@ public static class Levels
         var activityObject = Make("GoalActivity", canvas);
         var container = Make<RadialLayout>("Phrases", activityObject);
         container.MinAngle = 360 / 11;
-        Add<RadialLayoutRotation>(container).RadialLayout = container;
-        container.GetComponent<RadialLayoutRotation>().RotationMultiplier = 10;
+        var rotation = Add<RadialLayoutRotation>(container);
+        rotation.RadialLayout = container;
+        rotation.RotationMultiplier = 10;
         var activity = activityObject.AddComponent<GoalDefinitionActivity>();
         activity.TheRadialLayout = container;
         activity.PhraseContainer = container.transform;
