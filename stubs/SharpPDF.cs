@@ -85,17 +85,16 @@ namespace sharpPDF
     public class pdfPage
     {
         private readonly XGraphics _graphics;
+        private readonly int _height;
 
         internal pdfPage(XGraphics graphics, int width, int height)
         {
             _graphics = graphics;
             this.width = width;
-            this.height = height;
+            _height = height;
         }
 
         public int width { get; private set; }
-
-        public int height { get; private set; }
 
         public void addParagraph(string text, int x, int y, predefinedFont font, int fontSize, int paragraphWidth)
         {
@@ -115,7 +114,7 @@ namespace sharpPDF
                 Vertical = XVerticalAlignment.Top
             };
             new XTextFormatter(_graphics).DrawString(text.Replace("\r", string.Empty), new XFont(family, fontSize), new XSolidBrush(new pdfColor(color).Color),
-                new XRect(x, height - y, paragraphWidth, y), layout, fontSize + lineSpacing);
+                new XRect(x, _height - y, paragraphWidth, y), layout, fontSize + lineSpacing);
         }
 
         /// <summary>
@@ -132,7 +131,7 @@ namespace sharpPDF
             var path = url.StartsWith("FILE://", StringComparison.OrdinalIgnoreCase) ? url.Substring("FILE://".Length) : url;
             using (var image = XImage.FromFile(Path.GetFullPath(path)))
             {
-                _graphics.DrawImage(image, x, height - y - image.PointHeight, image.PointWidth, image.PointHeight);
+                _graphics.DrawImage(image, x, _height - y - image.PointHeight, image.PointWidth, image.PointHeight);
             }
         }
     }
