@@ -173,11 +173,14 @@ public class JobTests
     [Fact]
     public void ScorePopupShowsTheStarsAndTexts()
     {
-        var output = Play.Run(ToFullMarks());
-        Assert.Contains("ScorePanel/Star5: *\n"
+        var popup = "ScorePanel/Star5: *\n"
             + "  ScorePanel/InteractionText: You checked every location, read every document and spoke with everyone.\n"
             + "  ScorePanel/LocationText: The harbour was an excellent choice: 2 points.\n"
-            + "  ScorePanel/GradingText: Outstanding work.", output);
+            + "  ScorePanel/GradingText: Outstanding work.";
+        Assert.Contains(popup, Play.Run(ToFullMarks()));
+        Assert.Equal(5, Play.Get<ScorePopup>("ScorePopup").StarCount);
+
+        Assert.Contains(popup, Play.Then("click Score"));
         Assert.Equal(5, Play.Get<ScorePopup>("ScorePopup").StarCount);
     }
 

@@ -59,6 +59,8 @@ public class ScoreManager : MonoBehaviour
 
 	public void DisplayPopup()
 	{
+		_totalScore = 0;
+
 		_scoreCombo = new bool[]
 		{
 			_data.AllLocationsChecked,
