@@ -16,11 +16,13 @@ public static class AnimationExtensions {
   }
   public static void PlayBackwards( this Animation theAnimation, string clipName ) {
     if ( theAnimation.GetClip( clipName ) != null ) {
+      // Stop rewinds the clip, so the point to run back from is read before it.
+      var normalizedTime = theAnimation[ clipName ].normalizedTime;
       theAnimation.Stop( clipName );
       theAnimation[ clipName ].speed = -1f;
       // Clamping keeps the starting point within 0..1, so a clip can run backwards from a frame it
-      // actually has.
-      theAnimation[ clipName ].normalizedTime = Mathf.Clamp01( theAnimation[ clipName ].normalizedTime );
+      // actually has; a clip at its start runs backwards from its end.
+      theAnimation[ clipName ].normalizedTime = normalizedTime > 0 ? Mathf.Clamp01( normalizedTime ) : 1;
       theAnimation.Play( clipName );
     }
   }

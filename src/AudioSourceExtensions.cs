@@ -36,7 +36,7 @@ public static class AudioSourceExtensions {
     source.PlayClip(clips.Random());
   }
   public static void PlayRandomClip( this AudioSource source, AudioClip[] clips, Action onComplete ) {
-    source.PlayClipWithCompletion( clips.Random(), onComplete );
+    GameObject.Find("ApplicationMaster").GetComponent<CoroutineController>().Run( source.PlayClipWithCompletion( clips.Random(), onComplete ) );
   }
 
   // FADE IN

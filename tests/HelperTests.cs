@@ -33,6 +33,8 @@ public class HelperTests
         animation.PlayForwards("Open");
         Assert.Equal(1, animation["Open"].speed);
         Assert.Equal(0, animation["Open"].normalizedTime);
+        animation.PlayBackwards("Open");
+        Assert.Equal(1, animation["Open"].normalizedTime);
         animation.RewindAll();
         Assert.Equal(0, animation["Open"].speed);
         Assert.True(animation["Open"].enabled);
@@ -91,6 +93,16 @@ public class HelperTests
         }
         Assert.Equal(0, source.volume);
         Assert.False(source.isPlaying);
+
+        new GameObject("ApplicationMaster").AddComponent<CoroutineController>();
+        var completed = false;
+        source.loop = false;
+        source.PlayRandomClip(new[] { new AudioClip { length = 0.1f } }, () => completed = true);
+        for (var frame = 0; frame < 10; frame++)
+        {
+            Engine.Step(1f / 60);
+        }
+        Assert.True(completed);
     }
 
     [Fact]

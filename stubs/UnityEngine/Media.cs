@@ -53,11 +53,15 @@ namespace UnityEngine
             return true;
         }
 
+        /// <summary>
+        /// Stops the clip and rewinds it to its start.
+        /// </summary>
         public void Stop(string name)
         {
             if (_states.ContainsKey(name))
             {
                 _states[name].enabled = false;
+                _states[name].normalizedTime = 0;
             }
         }
 
