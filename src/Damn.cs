@@ -38,7 +38,7 @@ public class ConveyorBelt : MonoBehaviour
 
     public virtual IEnumerator MoveConveyor()
     {
-        if (_isMoving) yield return null;
+        while (_isMoving) yield return null;
         yield return StartCoroutine(MoveAllConveyorItems());
         CheckForRemoval();
     }
@@ -49,7 +49,7 @@ public class ConveyorBelt : MonoBehaviour
         {
             StartCoroutine(MoveToNextStation(item));
         }
-        yield return new WaitForEndOfFrame();
+        while (_isMoving) yield return new WaitForEndOfFrame();
     }
 
     public virtual void AddItemToBelt()
@@ -94,6 +94,7 @@ public class ConveyorBelt : MonoBehaviour
             {
                 i += Time.deltaTime * rate;
                 item.ConveyorRect.anchoredPosition = Vector2.Lerp(from, to, i);
+                yield return new WaitForEndOfFrame();
             }
         }
         item.ConveyorPosition++;

@@ -255,7 +255,10 @@ public class JobTests
         var output = Play.Then("click AddUpper", "click AddUpper");
         Assert.Single(Play.Get<UpperConveyorBelt>("UpperBelt").ActiveConveyorItems);
         Assert.Contains("UpperItems/Crate(Clone): Crate, at (-300.0, 200.0)", output);
-        Assert.Contains("UpperItems/Crate(Clone): Crate, at (-100.0, 200.0)", Play.Then("click MoveUpper"));
+        Play.Get<Button>("MoveUpper").onClick.Invoke();
+        Play.Then("wait 0.25");
+        Assert.InRange(Play.Get<ConveyorItem>("Crate(Clone)").ConveyorRect.anchoredPosition.x, -290, -110);
+        Assert.Contains("UpperItems/Crate(Clone): Crate, at (-100.0, 200.0)", Play.Then("wait 1"));
         Assert.Contains("LowerSlot/Crate(Clone): Crate\n", Play.Then("click MoveUpper", "click MoveUpper"));
     }
 
