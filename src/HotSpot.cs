@@ -156,7 +156,8 @@ public class HotSpot : MonoBehaviour, IPointerEnterHandler
         HotSpotMapController.ToggleActiveHotSpot(this);
         _displayingPreview = !_displayingPreview;
 
-        StartCoroutine(_displayingPreview ? OpenPanelPreview() : ClosePanelPreview());
+        _currentCoroutine = _displayingPreview ? OpenPanelPreview() : ClosePanelPreview();
+        StartCoroutine(_currentCoroutine);
     }
 
     public void ToggleHotspotInfo(bool toggleValue)
@@ -167,6 +168,7 @@ public class HotSpot : MonoBehaviour, IPointerEnterHandler
         }
         _displayingPreview = toggleValue;
 
-        StartCoroutine(_displayingPreview ? OpenPanelPreview() : ClosePanelPreview());
+        _currentCoroutine = _displayingPreview ? OpenPanelPreview() : ClosePanelPreview();
+        StartCoroutine(_currentCoroutine);
     }
 }

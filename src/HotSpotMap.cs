@@ -88,6 +88,9 @@ public class HotSpotMap : MonoBehaviour
 
     IEnumerator InitHotSpots()
     {
+        // Waits for the end of the first frame, by which every HotSpot in the level has registered.
+        yield return new WaitForEndOfFrame();
+
         foreach(var mapHotSpot in MapHotSpots)
         {
             mapHotSpot.HotSpotIcon.anchoredPosition += new Vector2(0, 1080);

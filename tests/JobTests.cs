@@ -105,6 +105,11 @@ public class JobTests
 
         output = Play.Then("click ShowPreviews");
         Assert.Equal(10, output.Split("Title: ").Length - 1);
+
+        var lateMap = UnityEngine.Object.Instantiate(GameObject.Find("Map")).GetComponent<HotSpotMap>();
+        Play.Then("wait 0.05");
+        var lateHotSpot = lateMap.MapHotSpots.Last();
+        Assert.Equal(lateHotSpot.PositionOnMap + new Vector2(0, 1080), lateHotSpot.HotSpotIcon.anchoredPosition);
     }
 
     [Fact]
@@ -122,6 +127,11 @@ public class JobTests
         Assert.Contains("PAGE: 3", Play.Then("click PreviousPage"));
         Assert.DoesNotContain("PAGE", Play.Then("click Close"));
         Assert.False(Play.Get<HotSpotMap>("Map").MainPanelOpen);
+
+        Play.Then("click LocationC");
+        Play.Get<Button>("ShowPreviews").onClick.Invoke();
+        Play.Then("wait 0.1");
+        Assert.DoesNotContain("LocationCTitle", Play.Then("click LocationCMore"));
     }
 
     [Fact]
