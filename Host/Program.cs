@@ -204,9 +204,9 @@ public static class Program
             shows.AddRange(animator.triggers.Select(trigger => "trigger " + trigger));
             animator.triggers.Clear();
         }
-        foreach (var line in gameObject.GetComponents<UILineRenderer>().Where(line => line.enabled && line.Points.Length > 1))
+        foreach (var line in gameObject.GetComponents<UILineRenderer>().Where(line => line.enabled && line.DrawnPoints.Length > 1))
         {
-            shows.Add("line to " + line.Points[1]);
+            shows.Add("line to " + line.DrawnPoints[1]);
         }
         var turn = gameObject.transform.localRotation.eulerAngles.z;
         if (Math.Abs(turn) > 0.01f)

@@ -12,7 +12,7 @@ public class LineController : MonoBehaviour
     void Update()
     {
         TheLineRenderer.Points[1] = PhraseAnchor.anchoredPosition + Offset;
-        TheLineRenderer.GraphicUpdateComplete();
+        TheLineRenderer.SetVerticesDirty();
     }
 
     public void ShouldRenderLine(bool value)

@@ -1,5 +1,6 @@
 // Stand-in for the UI Extensions add-on (UnityEngine.UI.Extensions): RadialLayout lays its active
-// children on a circle; UILineRenderer keeps the points of its line and draws nothing.
+// children on a circle; UILineRenderer keeps the points of its line and draws nothing, but redraws
+// them, as the real one rebuilds its mesh, only when a new array is set or it is marked dirty.
 using UnityEngine;
 
 namespace UnityEngine.UI.Extensions
@@ -27,10 +28,33 @@ namespace UnityEngine.UI.Extensions
 
     public class UILineRenderer : Graphic
     {
-        public Vector2[] Points;
+        private Vector2[] _points;
+        private Vector2[] _drawnPoints;
 
-        public void GraphicUpdateComplete()
+        public Vector2[] Points
         {
+            get { return _points; }
+            set
+            {
+                if (_points != value)
+                {
+                    _points = value;
+                    SetVerticesDirty();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The points that the line was last drawn with; a line marked dirty is drawn anew.
+        /// </summary>
+        public Vector2[] DrawnPoints
+        {
+            get { return _drawnPoints = _drawnPoints ?? (Vector2[])_points.Clone(); }
+        }
+
+        public void SetVerticesDirty()
+        {
+            _drawnPoints = null;
         }
     }
 }

@@ -251,6 +251,9 @@ public class JobTests
         output = Play.Then("drag Phrase3 Slot2");
         Assert.Contains("Slot2/Phrase3: ", output);
         Assert.DoesNotContain("Phrase3Line", output);
+        var line = Play.Get<UnityEngine.UI.Extensions.UILineRenderer>("Phrase1Line");
+        Play.Then("wait 0.5");
+        Assert.InRange(((Vector3)(line.DrawnPoints[1] - ((RectTransform)line.transform.parent).anchoredPosition)).magnitude, 0, 1);
         Assert.Equal(36f, activity.TheRadialLayout.MinAngle);
         var startAngle = activity.TheRadialLayout.StartAngle;
         Play.Then("click Finish");
