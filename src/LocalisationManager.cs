@@ -101,7 +101,7 @@ public class LocalisationManager : MonoBehaviour
         var path = Application.dataPath + LOCALISATION_FILE;
         HSSFWorkbook hssfworkbook;
 
-        using (var file = new FileStream(path, FileMode.Open, FileAccess.ReadWrite))
+        using (var file = new FileStream(path, FileMode.Open, FileAccess.Read))
         {
             hssfworkbook = new HSSFWorkbook(file);
             file.Close();
