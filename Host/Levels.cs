@@ -314,6 +314,7 @@ public static class Levels
         container.MinAngle = 360 / 11;
         var rotation = Add<RadialLayoutRotation>(container);
         rotation.RadialLayout = container;
+        rotation.ShouldRotate = true;
         rotation.RotationMultiplier = 10;
         var activity = activityObject.AddComponent<GoalDefinitionActivity>();
         activity.TheRadialLayout = container;

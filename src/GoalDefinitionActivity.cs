@@ -112,7 +112,7 @@ public class GoalDefinitionActivity : MonoBehaviour
         AvailablePhraseCount = hasNoSlot.Count;
         if (AvailablePhraseCount != 0)
         {
-            Angle = 360 / AvailablePhraseCount;
+            Angle = 360f / AvailablePhraseCount;
             TheRadialLayout.MinAngle = Angle;
         }
     }

@@ -20,7 +20,10 @@ public class RadialLayoutRotation : MonoBehaviour
         float angleMod = 0;
         while (true)
         {
-            angleMod += Time.deltaTime * RotationMultiplier;
+            if (ShouldRotate)
+            {
+                angleMod += Time.deltaTime * RotationMultiplier;
+            }
             RadialLayout.StartAngle = angleMod;
             if (angleMod >= 360)
             {

@@ -83,8 +83,8 @@ public class ScreenFader : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
 
-        FadeImage.canvasRenderer.SetAlpha(0f);
-        yield return StartCoroutine(CrossFadeAlpha(FadeImage, 1f, FadeTime, true, false));
+        FadeImage.canvasRenderer.SetAlpha(1f);
+        yield return StartCoroutine(CrossFadeAlpha(FadeImage, 0f, FadeTime, true, true));
         if (OnFadeoutWait != null)
         {
             OnFadeoutWait.Invoke();

@@ -57,12 +57,12 @@ public static class StringExtensions
                 }
                 else if (s > 0)
                 {
-                    if (line.Length + origStrings[s].Length <= width) // if there is room on the line, add current string to the end of line
+                    if (line.Length + origStrings[s].Length < width) // if there is room on the line, add current string to the end of line
                     {
                         finalString = finalString + " " + origStrings[s];
                         line = line + " " + origStrings[s];
                     }
-                    else if (line.Length + origStrings[s].Length > width) // new line to big, start a new one
+                    else if (line.Length + origStrings[s].Length >= width) // new line to big, start a new one
                     {
                         finalString = finalString + "\n" + origStrings[s];
                         line = origStrings[s];

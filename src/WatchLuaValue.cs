@@ -12,6 +12,10 @@ public class WatchLuaValue : MonoBehaviour {
         DialogueManager.AddLuaObserver(luaExpression, watchFrequency, OnLuaValueChanged);
     }
 
+    private void OnDestroy () {
+        DialogueManager.RemoveLuaObserver(luaExpression, watchFrequency, OnLuaValueChanged);
+    }
+
     void OnLuaValueChanged(LuaWatchItem luaWatchItem, Lua.Result newValue)
     {
         OnValueChangedEvent.Invoke();

@@ -1,6 +1,7 @@
 // Stand-in for the dialogue system add-on (PixelCrushers.DialogueSystem): its Lua, done by
 // MoonSharp with a Variable table, and the Lua observers, checked every frame and after each
-// Lua.Run and called when their expression's value changes. Usable is an empty component.
+// Lua.Run and called when their expression's value changes, until removed. Usable is an empty
+// component.
 using System.Collections.Generic;
 using System.Linq;
 using MoonSharp.Interpreter;
@@ -18,7 +19,7 @@ namespace PixelCrushers.DialogueSystem
     public class LuaWatchItem
     {
         public string luaExpression;
-        private readonly LuaChangedDelegate _luaChangedHandler;
+        internal readonly LuaChangedDelegate _luaChangedHandler;
         private string _currentValue;
 
         internal LuaWatchItem(string luaExpression, LuaChangedDelegate luaChangedHandler)
@@ -53,6 +54,11 @@ namespace PixelCrushers.DialogueSystem
                 Application.onBeforeRender += CheckObservers;
             }
             Observers.Add(new LuaWatchItem(luaExpression, luaChangedHandler));
+        }
+
+        public static void RemoveLuaObserver(string luaExpression, LuaWatchFrequency frequency, LuaChangedDelegate luaChangedHandler)
+        {
+            Observers.RemoveAll(observer => observer.luaExpression == luaExpression && observer._luaChangedHandler == luaChangedHandler);
         }
 
         internal static void CheckObservers()

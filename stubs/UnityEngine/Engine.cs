@@ -202,6 +202,10 @@ namespace UnityEngine
             Deactivate(ActiveSubtree(gameObject));
             var subtree = new List<GameObject>();
             AddSubtree(gameObject, subtree, false);
+            foreach (var behaviour in subtree.SelectMany(destroyed => destroyed._components).OfType<Behaviour>().Where(behaviour => behaviour._awoken))
+            {
+                Call(behaviour, "OnDestroy");
+            }
             foreach (var destroyed in subtree)
             {
                 destroyed._destroyed = true;
