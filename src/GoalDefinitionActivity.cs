@@ -55,11 +55,11 @@ public class GoalDefinitionActivity : MonoBehaviour
 
         for (int i = 0; i < availableDefinitionStrings.Count; i++)
         {
-            var slot = Phrases[i];
-            slot.gameObject.SetActive(true);
-            slot.GoalId = availableDefinitionStrings.ElementAt(i).Key;
-            slot.ActivityManager = this;
-            slot.PhraseText.text = availableDefinitionStrings.ElementAt(i).Value;
+            var phrase = Phrases[i];
+            phrase.gameObject.SetActive(true);
+            phrase.GoalId = availableDefinitionStrings.ElementAt(i).Key;
+            phrase.ActivityManager = this;
+            phrase.PhraseText.text = availableDefinitionStrings.ElementAt(i).Value;
         }
     }
 

@@ -48,15 +48,15 @@ public class LevelLoader : MonoBehaviour
     }
 
 
-    public static Coroutine LoadLevel(ELevel Level, bool unloadCurrent = true)
+    public static Coroutine LoadLevel(ELevel level, bool unloadCurrent = true)
     {
-        return coroutine.Run(thisLoader._LoadLevel(Level, unloadCurrent));
+        return coroutine.Run(thisLoader._LoadLevel(level, unloadCurrent));
     }
 
-    public IEnumerator _LoadLevel(ELevel ELevel, bool unloadCurrent = false)
+    public IEnumerator _LoadLevel(ELevel level, bool unloadCurrent = false)
     {
         LastLevel = CurrentLevel;
-        CurrentLevel = ELevel;
+        CurrentLevel = level;
         foreach (var debugELevelName in DebugELevelNames.Where(debugELevelName => CurrentLevel == debugELevelName.Key))
             CurrentLevelName = debugELevelName.Value;
 
@@ -64,12 +64,12 @@ public class LevelLoader : MonoBehaviour
 
         yield return new WaitForSeconds(1);
 
-        yield return coroutine.Run(_AddLevelToScene(ELevel));   
+        yield return coroutine.Run(_AddLevelToScene(level));   
     }
 
-    private IEnumerator _AddLevelToScene(ELevel ELevel)
+    private IEnumerator _AddLevelToScene(ELevel level)
     {
-        _op = Application.LoadLevelAsync(DebugELevelNames[ELevel]);
+        _op = Application.LoadLevelAsync(DebugELevelNames[level]);
 
         while(!_op.isDone)
         {

@@ -19,14 +19,14 @@ namespace ISeeYouModule2
         public void OnEnable()
         {
             Events.Character.OnConversationFinished += LogConversation;
-            Events.Conversation.OnIntroChoiceSelected += LogIntroIntroChoice;
+            Events.Conversation.OnIntroChoiceSelected += LogIntroChoice;
             Events.Conversation.OnGoalDefinitionUnlocked += LogGoalUnlocked;
         }
 
         public void OnDisable()
         {
             Events.Character.OnConversationFinished -= LogConversation;
-            Events.Conversation.OnIntroChoiceSelected -= LogIntroIntroChoice;
+            Events.Conversation.OnIntroChoiceSelected -= LogIntroChoice;
             Events.Conversation.OnGoalDefinitionUnlocked -= LogGoalUnlocked;
         }
 
@@ -71,7 +71,7 @@ namespace ISeeYouModule2
             ChosenDefinitions = new List<EGoalDefinitions>();
         }
 
-        private void LogIntroIntroChoice(EIntroChoices introChoice)
+        private void LogIntroChoice(EIntroChoices introChoice)
         {
             IntroChoices[introChoice] = true;
             Debug.LogError(string.Format("Logging choice - {0}", introChoice));
