@@ -53,14 +53,10 @@ public static class ColorExtensions {
   /// 1.2 gives 306, which prints as three digits, "132".
   /// </summary>
   public static string ToStringHex( this Color theColor ) {
-    var colorString = "";
-
     var r = ( (int) ( theColor.r * 255 ) ).ToString( "X2" );
     var g = ( (int)( theColor.g * 255)).ToString( "X2" );
     var b = ( (int)( theColor.b * 255)).ToString( "X2" );
 
-    colorString = r + g + b;
-    
-    return colorString;
+    return r + g + b;
   }
 }

@@ -9,9 +9,7 @@ public static class FileInfoExtensions {
 
     var indexOfExtension = thisFileInfo.Name.Length - thisFileInfo.Extension.Length;
     
-    var nameWithOutExtension = thisFileInfo.Name.Substring( 0, indexOfExtension );
-
-    return nameWithOutExtension;
+    return thisFileInfo.Name.Substring( 0, indexOfExtension );
     
   }
 }

@@ -107,8 +107,7 @@ public class GoalDefinitionActivity : MonoBehaviour
 
     public void CalculatePhraseCount()
     {
-        var hasNoSlot=new List <DraggablePhrase>();
-        hasNoSlot = Phrases.FindAll(x => x.ContainingSlot == null);
+        var hasNoSlot = Phrases.FindAll(x => x.ContainingSlot == null);
         AvailablePhraseCount = hasNoSlot.Count;
         if (AvailablePhraseCount != 0)
         {

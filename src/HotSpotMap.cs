@@ -63,7 +63,7 @@ public class HotSpotMap : MonoBehaviour
         {
             i += Time.deltaTime * rate;
             float t = HotSpotMapOptions.SetTimeStep(i, 1.0f);
-            MainInfoPanel.sizeDelta = Vector2.Lerp(_closedMainPanelSize, new Vector2(HotSpotMapOptions.WindowSize.x, HotSpotMapOptions.WindowSize.y), t);
+            MainInfoPanel.sizeDelta = Vector2.Lerp(_closedMainPanelSize, HotSpotMapOptions.WindowSize, t);
 
             yield return new WaitForEndOfFrame();
         }

@@ -49,7 +49,7 @@ public class LocalisationManager : MonoBehaviour
     #region Get Language Preference
     public void GetLanguagePreference()
     {
-        var languageCodes = new LanguageCodes();
+        LanguageCodes languageCodes;
         LanguageCodeStrings.LanguageCodes.TryGetValue(SelectedLanguage, out languageCodes);
 
         if (languageCodes.CultureName == null || languageCodes.ISOcode == null)
@@ -67,10 +67,7 @@ public class LocalisationManager : MonoBehaviour
 
     public void SetLanguage(string lang, string shortCode)
     {
-        var selectedLanguageDictionary = new Dictionary<string, string>();
-
-
-        selectedLanguageDictionary = LanguageTable.ContainsKey(lang) ? LanguageTable[lang]
+        var selectedLanguageDictionary = LanguageTable.ContainsKey(lang) ? LanguageTable[lang]
             : LanguageTable.ContainsKey(shortCode) ? LanguageTable[shortCode]
             : LanguageTable.ContainsKey(DEFAULT_LANGUAGE) ? LanguageTable[DEFAULT_LANGUAGE]
             : null;
@@ -107,9 +104,7 @@ public class LocalisationManager : MonoBehaviour
             file.Close();
         }
 
-        var sheet = hssfworkbook.GetSheet(SHEET_ID);
-
-        return sheet;
+        return hssfworkbook.GetSheet(SHEET_ID);
     }
 
     List<IRow> GetRows(ISheet sheet)
@@ -130,9 +125,7 @@ public class LocalisationManager : MonoBehaviour
 
     List<string> GetHeaders(IRow row)
     {
-        var headers = row.Cells.Skip(1).Select(cell => cell.ToString()).Where(cell => !cell.EmptyOrNull()).ToList();
-
-        return headers;
+        return row.Cells.Skip(1).Select(cell => cell.ToString()).Where(cell => !cell.EmptyOrNull()).ToList();
     }
 
     Dictionary<string, Dictionary<string, string>> GetData(List<string> headers, List<IRow> rows)

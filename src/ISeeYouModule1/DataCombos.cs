@@ -18,7 +18,7 @@ public class DataCombos
 
 	public DataCombos()
 	{
-		var tempCombo = new Dictionary<EInteractionCombo, bool[]>()
+		DataCombo = new Dictionary<EInteractionCombo, bool[]>()
 		{
 			{EInteractionCombo.ComboA, _scoreComboA},
 			{EInteractionCombo.ComboB, _scoreComboB},
@@ -29,8 +29,6 @@ public class DataCombos
 			{EInteractionCombo.ComboG, _scoreComboG},
 			{EInteractionCombo.ComboH, _scoreComboH},
 		};
-
-		DataCombo = tempCombo;
 	}
 }
 }

@@ -38,7 +38,7 @@ namespace Strings
 
         private static void InitDictionary()
         {
-            var documentStrings = new Dictionary<EDocuments, DocumentContent>()
+            DocumentDictionary = new Dictionary<EDocuments, DocumentContent>()
             {
                 { EDocuments.CompanyPolicy, new DocumentContent()
                 {
@@ -56,8 +56,6 @@ namespace Strings
                 }
                 }
             };
-
-            DocumentDictionary = documentStrings;
         }
 	}
 }

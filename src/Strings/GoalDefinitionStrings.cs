@@ -22,7 +22,7 @@ namespace Strings
 
         public GoalDefinitionStrings()
         {
-            var goalStrings = new Dictionary<EGoalDefinitions, int>()
+            GoalStringValues = new Dictionary<EGoalDefinitions, int>()
             {
                 { EGoalDefinitions.DefinitionA, 1 },
                 { EGoalDefinitions.DefinitionB, 1 },
@@ -36,8 +36,6 @@ namespace Strings
                 { EGoalDefinitions.DefinitionJ, 0 },
                 { EGoalDefinitions.DefinitionK, 0 }
             };
-
-            GoalStringValues = goalStrings;
         }
 	}
 }

@@ -41,7 +41,7 @@ namespace Strings
 
         private static void InitDictionary()
         {
-            var InteractDictionary = new Dictionary<EInteractionCombo, string>()
+            InteractDictionary = new Dictionary<EInteractionCombo, string>()
             {
                 { EInteractionCombo.ComboA, ScoreResultA },
                 { EInteractionCombo.ComboB, ScoreResultB },
@@ -52,8 +52,6 @@ namespace Strings
                 { EInteractionCombo.ComboG, ScoreResultG },
                 { EInteractionCombo.ComboH, ScoreResultH }
             };
-
-            IntertactionScore.InteractDictionary = InteractDictionary;
         }
     }
 }

@@ -47,7 +47,7 @@ namespace Strings
 
         private static void InitDictionary()
         {
-            var locationDictionary = new Dictionary<ELocationIds, string>()
+            LocationDictionary = new Dictionary<ELocationIds, string>()
             {
                 { ELocationIds.LocationA, LocationA },
                 { ELocationIds.LocationB, LocationB },
@@ -60,8 +60,6 @@ namespace Strings
                 { ELocationIds.LocationI, LocationI },
                 { ELocationIds.LocationJ, LocationJ }
             };
-
-            LocationSelectionScore.LocationDictionary = locationDictionary;
         }
 
     }

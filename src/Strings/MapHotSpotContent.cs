@@ -166,7 +166,7 @@ namespace Strings
 
 		public static void InitDictionary()
 		{
-			var hotspotContent = new Dictionary<ELocationIds, HotSpotData>()
+			HotSpotContent = new Dictionary<ELocationIds, HotSpotData>()
 			{
 				{ ELocationIds.LocationA, new HotSpotData()
 					{
@@ -247,9 +247,6 @@ namespace Strings
 					}
 				}
 			};
-
-			HotSpotContent = hotspotContent;
-
 		}
 	}
 }

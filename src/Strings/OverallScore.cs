@@ -32,7 +32,7 @@ namespace Strings
 
         private static void InitDictionary()
         {
-            var RatingDictionary = new Dictionary<EStartRatings, string>()
+            RatingDictionary = new Dictionary<EStartRatings, string>()
             {
                 { EStartRatings.OneStar, OneStarResult },
                 { EStartRatings.TwoStar, TwoStarResult },
@@ -40,8 +40,6 @@ namespace Strings
                 { EStartRatings.FourStar, FourStarResult },
                 { EStartRatings.FiveStar, FiveStarResult }
             };
-
-            OverallScore.RatingDictionary = RatingDictionary;
         }
     }
 }
