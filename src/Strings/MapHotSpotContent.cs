@@ -86,13 +86,13 @@ namespace Strings
 		public static string LocationCMainContent = "LocationCMainContent";
 		#endregion
 
-		#region Locaiton D
+		#region Location D
 		public static string LocationDPreviewTitle = "LocationDPreviewTitle";
 		public static string LocationDPreviewBody = "LocationDPreviewBody";
 		public static string LocationDMainContent = "LocationDMainContent";
 		#endregion
 
-		#region Locaiton E
+		#region Location E
 		public static string LocationEPreviewTitle = "LocationEPreviewTitle";
 		public static string LocationEPreviewBody = "LocationEPreviewBody";
 		public static string LocationEMainContent = "LocationEMainContent";
@@ -104,7 +104,7 @@ namespace Strings
 		public static string LocationFMainContent = "LocationFMainContent";
 		#endregion
 
-		#region Locaiton G
+		#region Location G
 		public static string LocationGPreviewTitle = "LocationGPreviewTitle";
 		public static string LocationGPreviewBody = "LocationGPreviewBody";
 		public static string LocationGMainContent = "LocationGMainContent";
