@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The helpers of job 20, a test a class, on the engine stand-in.
+/// The helper classes, a test a class, on the engine stand-in.
 /// </summary>
 public class HelperTests
 {

@@ -7,7 +7,7 @@ using Xunit;
 using Module1 = ISeeYouModule1.DataManager;
 
 /// <summary>
-/// The rules, branches and error paths that the jobs rest on.
+/// The rules, branches and error paths that the features rest on.
 /// </summary>
 public class RuleTests
 {

@@ -8,9 +8,9 @@ using Module1 = ISeeYouModule1.DataManager;
 using Module2 = ISeeYouModule2.DataManager;
 
 /// <summary>
-/// One test a job of JOBS.md, each played from the start by the player's commands.
+/// One test a feature of the game, each played from the start by the player's commands.
 /// </summary>
-public class JobTests
+public class FeatureTests
 {
     [Fact]
     public void StartShowsLoadingThenTheTitleScreen()
