@@ -6,11 +6,9 @@ using UnityEngine;
 
 public static class AnimatorExtensions {
   public static float GetRuntimeAnimationLength( this Animator theAnimator, int clipIndex ) {
-    var ac = theAnimator.runtimeAnimatorController;
-    var tempArray = ac.animationClips;
     // clipIndex indexes the controller's clip array, not a state, and an out-of-range index
     // throws.
-    return tempArray[ clipIndex ].length;
+    return theAnimator.runtimeAnimatorController.animationClips[ clipIndex ].length;
   }
   public static float GetNormalizedTime( this Animator theAnimator, string clipName ) {
     var animState = theAnimator.GetCurrentAnimatorStateInfo( 0 );

@@ -38,9 +38,7 @@ public class LocalisationManager : MonoBehaviour
         var sheet = GetSheet();
         var rows = GetRows(sheet);
         var headers = GetHeaders(rows[0]);
-        var data = GetData(headers, rows);
-
-        LanguageTable = data;
+        LanguageTable = GetData(headers, rows);
 
         SetLanguage(_sysLang, _sysLangShortCode);
     }
