@@ -89,7 +89,7 @@ public class HelperTests
         fading.Run(source.FadeAudioOut(0.5f));
         for (var frame = 0; frame < 40; frame++)
         {
-            Engine.Step(1f / 60);
+            Engine.Step(Program.FrameTime);
         }
         Assert.Equal(0, source.volume);
         Assert.False(source.isPlaying);
@@ -100,7 +100,7 @@ public class HelperTests
         source.PlayRandomClip(new[] { new AudioClip { length = 0.1f } }, () => completed = true);
         for (var frame = 0; frame < 10; frame++)
         {
-            Engine.Step(1f / 60);
+            Engine.Step(Program.FrameTime);
         }
         Assert.True(completed);
     }
@@ -253,7 +253,7 @@ public class HelperTests
         scrollbar.onValueChanged.AddListener(value => reported = value);
         scrollbar.ScrollToBottom();
         Assert.Equal(1, scrollbar.value);
-        Engine.Step(1f / 60);
+        Engine.Step(Program.FrameTime);
         Assert.Equal(0, scrollbar.value);
         Assert.Equal(0, reported);
     }
